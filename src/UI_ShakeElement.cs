@@ -1,0 +1,54 @@
+using System.Collections;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class UI_ShakeElement : MonoBehaviour
+{
+    [SerializeField] private float randomJitter;
+    [SerializeField] private float duration;
+    [SerializeField] private AnimationCurve shakeTimeline;
+    private RectTransform myRectTransform;
+    void Start()
+    {
+        myRectTransform = GetComponent<RectTransform>();
+    }
+
+    public void shake(float shakeMultiplier)
+    {
+        float jitter = randomJitter * shakeMultiplier;
+        Debug.Log("jitter: " + jitter);
+        StartCoroutine(shakeCoru(duration, jitter));
+    }
+
+    public void shake()
+    {
+        StartCoroutine(shakeCoru(duration, randomJitter));
+    }
+
+    IEnumerator shakeCoru(float duration, float jitter)
+    {
+        // Captures the resting position once; overlapping shakes would each capture a shifted
+        // start.
+        Vector3 centerOfShake = myRectTransform.localPosition;
+        float localTimer = 0f;
+        while (localTimer < duration)
+        {
+            
+            // Dividing by timeScale keeps the shake length in real seconds; at timeScale 0.5 each
+            // frame counts double.
+            localTimer += Time.deltaTime / Time.timeScale;
+            // The curve is sampled from 0 to 1 across the duration and scales the maximum offset.
+            float currentJitter = shakeTimeline.Evaluate(localTimer/duration) * jitter;
+            // Each frame picks a fresh random offset around the starting point instead of adding
+            // to the last one, so the element never drifts.
+            float randy = Random.Range(centerOfShake.x - currentJitter, centerOfShake.x + currentJitter);
+            float randy2 = Random.Range(centerOfShake.y - currentJitter, centerOfShake.y + currentJitter);
+            myRectTransform.localPosition =
+                new Vector3(randy,randy2, myRectTransform.localPosition.z) ;
+            yield return null;
+        }
+
+        // Restores the exact start position once the shake ends.
+        myRectTransform.localPosition = centerOfShake;
+    }
+}
