@@ -13,8 +13,9 @@ public class KidAnimationController : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // IsWalking is only ever set true here, never reset to false.
         if (kidController.isMoving())
             animator.SetBool("IsWalking", true);
+        else
+            animator.SetBool("IsWalking", false);
     }
 }

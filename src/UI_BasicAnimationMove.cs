@@ -126,9 +126,7 @@ public class UI_BasicAnimationMove : MonoBehaviour
             }
             else if(index == 2)
             {
-                // Operator precedence makes this chosenTime minus timerX/chosenTime, e.g.
-                // chosenTime 2 at timer 1 evaluates the curve at 1.5.
-                rect.localPosition = Vector3.LerpUnclamped(relative, endPoint, animation1.Evaluate(chosenTime - timerX / chosenTime));
+                rect.localPosition = Vector3.LerpUnclamped(relative, endPoint, animation1.Evaluate((chosenTime - timerX) / chosenTime));
             }
             else
             {
