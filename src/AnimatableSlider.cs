@@ -26,9 +26,8 @@ public class AnimatableSlider : MonoBehaviour
         float timer = 0;
         while (timer < duration)
         {
-            // Time is divided by timeScale so the animation runs in real time; timeScale zero
-            // would divide by zero.
-            timer += Time.deltaTime / Time.timeScale;
+            // Unscaled time so the animation runs in real time, paused or not.
+            timer += Time.unscaledDeltaTime;
             float time = animationCurve.Evaluate(timer / duration);
 
             slider.value = startValue + (endValue - startValue) * time;

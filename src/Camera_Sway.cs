@@ -39,9 +39,8 @@ public class Camera_Sway : MonoBehaviour
              
             gameObject.transform.position = startPosition + newPos;
             
-            // Dividing by timeScale keeps the sway speed independent of slow motion; a timeScale
-            // of zero would divide by zero.
-            localTime += Time.deltaTime / Time.timeScale;
+            // Unscaled time keeps the sway speed independent of slow motion and pauses.
+            localTime += Time.unscaledDeltaTime;
             yield return null;
         }
     }

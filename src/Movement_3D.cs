@@ -50,8 +50,9 @@ public class Movement_3D : MonoBehaviour
         }
 
         // Gravity accumulates every frame, divided by timeScale so falling keeps its speed under
-        // slow motion.
-        playerVelocity.y += gravityValue * ( Time.deltaTime / Time.timeScale);
+        // slow motion; a paused frame (timeScale zero) adds none.
+        if (Time.timeScale > 0)
+            playerVelocity.y += gravityValue * ( Time.deltaTime / Time.timeScale);
 
         // Resets only downward velocity when grounded, so it does not build up while standing.
         if (cc.isGrounded && playerVelocity.y < 0)

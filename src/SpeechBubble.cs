@@ -15,9 +15,8 @@ public class Bubble : MonoBehaviour
     }
     public void setText(SO_SpeechText speechSO)
     {
-        // Copies the text into this bubble's own SO_SpeechText asset, so the shared asset's text
-        // changes too.
-        speechText.textToDisplay = speechSO.textToDisplay;
+        // Shows the given asset from now on; the bubble's own (maybe shared) asset stays as it is.
+        speechText = speechSO;
         setMasterText();
     }
 

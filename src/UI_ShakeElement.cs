@@ -8,9 +8,17 @@ public class UI_ShakeElement : MonoBehaviour
     [SerializeField] private float duration;
     [SerializeField] private AnimationCurve shakeTimeline;
     private RectTransform myRectTransform;
+    private Vector3 centerOfShake;
+    private int shakesRunning;
     void Start()
     {
         myRectTransform = GetComponent<RectTransform>();
+    }
+
+    // Disabling stops the shake coroutines, so none is left running.
+    void OnDisable()
+    {
+        shakesRunning = 0;
     }
 
     public void shake(float shakeMultiplier)
@@ -27,16 +35,16 @@ public class UI_ShakeElement : MonoBehaviour
 
     IEnumerator shakeCoru(float duration, float jitter)
     {
-        // Captures the resting position once; overlapping shakes would each capture a shifted
-        // start.
-        Vector3 centerOfShake = myRectTransform.localPosition;
+        // Captures the resting position only when no other shake is running, so overlapping
+        // shakes share it.
+        if (shakesRunning++ == 0)
+            centerOfShake = myRectTransform.localPosition;
         float localTimer = 0f;
         while (localTimer < duration)
         {
             
-            // Dividing by timeScale keeps the shake length in real seconds; at timeScale 0.5 each
-            // frame counts double.
-            localTimer += Time.deltaTime / Time.timeScale;
+            // Unscaled time keeps the shake length in real seconds, paused or not.
+            localTimer += Time.unscaledDeltaTime;
             // The curve is sampled from 0 to 1 across the duration and scales the maximum offset.
             float currentJitter = shakeTimeline.Evaluate(localTimer/duration) * jitter;
             // Each frame picks a fresh random offset around the starting point instead of adding
@@ -49,6 +57,7 @@ public class UI_ShakeElement : MonoBehaviour
         }
 
         // Restores the exact start position once the shake ends.
+        shakesRunning--;
         myRectTransform.localPosition = centerOfShake;
     }
 }

@@ -67,6 +67,9 @@ public class CameraTests : SceneTest
         camera.AddComponent<Camera_Sway>().SetField("curve", Linear);
         Host.Step(26);
         AssertNear(new Vector3(5, 2, -5), camera.transform.position);
+        Time.timeScale = Time.deltaTime = 0;                     // paused: it sways on in real time
+        Host.Step(12);
+        AssertNear(new Vector3(7.4f, 2, -5), camera.transform.position);
     }
 
     [Fact]

@@ -55,6 +55,12 @@ public class PlayerTests : SceneTest
         player.transform.position = new Vector3(0, 1, 0);
         Host.Step();
         Assert.Equal(1, player.transform.position.y);
+        Time.timeScale = Time.deltaTime = 0;                     // a paused frame
+        Host.Step();
+        Time.timeScale = 1;
+        Time.deltaTime = 0.02f;
+        Host.Step(5);
+        Assert.InRange(player.transform.position.y, 0.5f, 0.95f);
     }
 
     [Fact]

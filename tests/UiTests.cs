@@ -170,6 +170,11 @@ public class UiTests : SceneTest
         Assert.InRange(widest, 5, 10);
         Host.Step(10);
         AssertNear(new Vector3(10, 20, 0), rect.localPosition);
+        shaker.shake();
+        Host.Step(10);
+        shaker.shake();                                          // overlapping the first
+        Host.Step(60);
+        AssertNear(new Vector3(10, 20, 0), rect.localPosition);
     }
 
     [Fact]

@@ -133,6 +133,7 @@ namespace UnityEngine
         public static float deltaTime { get; set; } = 0.02f;               // set by the host
         public static float fixedDeltaTime { get; set; } = 0.02f;
         public static float timeScale { get; set; } = 1;                   // set by the host
+        public static float unscaledDeltaTime { get; set; } = 0.02f;       // set by the host
         public static float timeSinceLevelLoad { get; internal set; }
     }
 
