@@ -49,10 +49,10 @@ public class UI_ShakeElement : MonoBehaviour
             float currentJitter = shakeTimeline.Evaluate(localTimer/duration) * jitter;
             // Each frame picks a fresh random offset around the starting point instead of adding
             // to the last one, so the element never drifts.
-            float randy = Random.Range(centerOfShake.x - currentJitter, centerOfShake.x + currentJitter);
-            float randy2 = Random.Range(centerOfShake.y - currentJitter, centerOfShake.y + currentJitter);
+            float randomX = Random.Range(centerOfShake.x - currentJitter, centerOfShake.x + currentJitter);
+            float randomY = Random.Range(centerOfShake.y - currentJitter, centerOfShake.y + currentJitter);
             myRectTransform.localPosition =
-                new Vector3(randy,randy2, myRectTransform.localPosition.z) ;
+                new Vector3(randomX,randomY, myRectTransform.localPosition.z) ;
             yield return null;
         }
 
