@@ -34,8 +34,8 @@ public class Camera_Sway : MonoBehaviour
         {
             // Curve input is time over swayTime, so a curve spanning 0 to 1 covers one swayTime;
             // its output is scaled to swayDistance along x only.
-            float time = curve.Evaluate(localTime / swayTime)*swayDistance;
-            Vector3 newPos = new Vector3(time, 0, 0);
+            float swayOffset = curve.Evaluate(localTime / swayTime)*swayDistance;
+            Vector3 newPos = new Vector3(swayOffset, 0, 0);
              
             gameObject.transform.position = startPosition + newPos;
             
