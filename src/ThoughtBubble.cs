@@ -11,8 +11,7 @@ public class ThoughtBubble : Bubble
     /// </summary>
     void OnEnable()
     {
-        IEnumerator coru = fadeIn();
-        StartCoroutine(coru);
+        StartCoroutine(fadeIn());
     }
 
     IEnumerator fadeIn()
